@@ -507,6 +507,7 @@ namespace BRANODEX
         private void menuAddFile_Click(object sender, EventArgs e)
         {
             AddNewNode(treeList.SelectedNode, iconIndex.FileAdd);
+            UpdFlg = true;
         }
 
         /// <summary>
@@ -622,7 +623,7 @@ namespace BRANODEX
                     int j;
                     for (j = 0; j < nodes.Count; j++)
                     {
-                        if (nodes[j].Text.Equals(nodeNames[i]))
+                        if (nodes[j].Text.Equals(DescStr(nodeNames[i])))
                         {
                             getNode = (CustomTreeNode)nodes[j];
                             break;
@@ -1422,7 +1423,7 @@ namespace BRANODEX
                     {
                         movedNode.Text = GetNewTitle(moveTargetNode.Nodes,movedNode.Text);
                     }
-                    treeList.Nodes.Remove(movedNode);
+                    movedNode.Remove();
                     moveTargetNode.Nodes.Add(movedNode);
                     moveTargetNode.Expand();
                     parentNode.SelectedNode = movedNode;
@@ -1434,7 +1435,7 @@ namespace BRANODEX
                     {
                         movedNode.Text = GetNewTitle(parentNode.Nodes, movedNode.Text);
                     }
-                    treeList.Nodes.Remove(movedNode);
+                    movedNode.Remove();
                     parentNode.Nodes.Add(movedNode);
                     parentNode.SelectedNode = movedNode;
                     SetStateUpdt(movedNode);
