@@ -1013,6 +1013,8 @@ namespace BRANODEX
         {
             // 操作の有効無効を切り替え
             SetVisibleInputCtrl(false);
+            // 選択を外し、入力値の破棄が選択中のノードへ書き込まれないようにする
+            SetContextMenu(null);
             // 入力値の破棄
             txtTitle.Text = "";
             txtUserID.Text = "";
@@ -1351,7 +1353,9 @@ namespace BRANODEX
         {
             treeList.SelectedNode = (TreeNode)e.Item;
             treeList.Focus();
-            treeList.DoDragDrop(e.Item, DragDropEffects.All);
+            // ドラッグは ItemDrag を発生させたマウス移動の処理が終わってから始める
+            // (Mono の TreeView は処理の途中でドラッグ中の選択解除に当たると例外となる)
+            BeginInvoke((MethodInvoker)delegate { treeList.DoDragDrop(e.Item, DragDropEffects.All); });
         }
 
         private void treeList_DragOver(object sender, DragEventArgs e)

@@ -105,6 +105,20 @@ public class FileTests
     }
 
     [Fact]
+    public void OpenCancelledAtThePasswordBoxKeepsTheSelectedEntryAndItsState()
+    {
+        string path = Ui.Temp("a.PM");
+        using (frmMain f = Opened(path, "pw", "e,u,p,r\n"))
+        {
+            Ui.Tree(f).SelectedNode = Ui.Node(f, 0);
+            Ui.Answer(() => Ui.Key(f, Keys.Control | Keys.O), Ui.File(path), Ui.Fill("btnCancel"));
+            CustomTreeNode e = Ui.Node(f, 0);
+            Assert.Equal(new[] { "u", "p", "r" }, new[] { e.UserID, e.Password, e.Remarks });
+            Assert.Equal("PM", f.Text);
+        }
+    }
+
+    [Fact]
     public void ChangePasswordRewritesTheFileSoOnlyTheNewOneOpensIt()
     {
         string path = Ui.Temp("a.PM");

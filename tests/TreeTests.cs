@@ -76,7 +76,7 @@ public class TreeTests
     {
         using (frmMain f = Main("a,,,\nd\\b,,,\n"))
         {
-            Ui.Tree(f).SelectedNode = Ui.Node(f, 1);
+            Ui.Call(f, "SetContextMenu", Ui.Node(f, 1));
             Ui.Click(f, "menuDel");
             Assert.Equal(new[] { "a" }, Ui.Names(Ui.Tree(f).Nodes));
             Assert.Equal("PM *変更あり", f.Text);
