@@ -125,6 +125,7 @@ namespace BRANODEX
             this.treeList.DragOver += new System.Windows.Forms.DragEventHandler(this.treeList_DragOver);
             this.treeList.DragLeave += new System.EventHandler(this.treeList_DragLeave);
             this.treeList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeList_MouseDown);
+            this.treeList.MouseMove += new System.Windows.Forms.MouseEventHandler(this.treeList_MouseMove);
             // 
             // contMenu
             // 

@@ -70,6 +70,8 @@ namespace BRANODEX
         private frmChPass frmCP;
         private frmInPass frmIP;
         private TreeNode SelNode;
+        private TreeNode DragNode;
+        private Rectangle DragRect;
         private Label DragBar = new Label();
         #endregion
 
@@ -656,6 +658,10 @@ namespace BRANODEX
         /// </summary>
         private void treeList_MouseDown(object sender, MouseEventArgs e)
         {
+            // ドラッグ開始判定用の押下位置の周り
+            DragNode = null;
+            DragRect = new Rectangle(e.X - SystemInformation.DragSize.Width, e.Y - SystemInformation.DragSize.Height,
+                SystemInformation.DragSize.Width * 2, SystemInformation.DragSize.Height * 2);
             if (e.Button == MouseButtons.Right)
             {
                 TreeNode targetNode = treeList.SelectedNode;
@@ -1353,9 +1359,23 @@ namespace BRANODEX
         {
             treeList.SelectedNode = (TreeNode)e.Item;
             treeList.Focus();
-            // ドラッグは ItemDrag を発生させたマウス移動の処理が終わってから始める
-            // (Mono の TreeView は処理の途中でドラッグ中の選択解除に当たると例外となる)
-            BeginInvoke((MethodInvoker)delegate { treeList.DoDragDrop(e.Item, DragDropEffects.All); });
+            // ドラッグは押下位置の周りを出たマウス移動で始める (treeList_MouseMove)
+            DragNode = (TreeNode)e.Item;
+        }
+
+        /// <summary>
+        /// マウス移動時処理 押下位置の周りを出たらドラッグを始める
+        /// (Mono の TreeView は押下位置の周りではクリックの選択を保留しており、
+        /// 保留したままドラッグ中の選択解除に当たると例外となる)
+        /// </summary>
+        private void treeList_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (DragNode != null && e.Button != MouseButtons.None && !DragRect.Contains(e.Location))
+            {
+                TreeNode dragNode = DragNode;
+                DragNode = null;
+                treeList.DoDragDrop(dragNode, DragDropEffects.All);
+            }
         }
 
         private void treeList_DragOver(object sender, DragEventArgs e)
