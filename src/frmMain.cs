@@ -204,6 +204,8 @@ namespace BRANODEX
             // 選択をクリア
             if (treeList.SelectedNode != null)
             {
+                // 読込で追加したノードの名称編集を取り消す
+                treeList.SelectedNode.EndEdit(true);
                 treeList.SelectedNode.BackColor = SystemColors.Window;
                 treeList.SelectedNode.ForeColor = SystemColors.WindowText;
                 treeList.SelectedNode = null;
@@ -215,6 +217,9 @@ namespace BRANODEX
                 SelNode.ForeColor = SystemColors.WindowText;
                 SelNode = null;
             }
+            // 選択時に表示した内容を戻す
+            txtTitle.Text = "";
+            SetVisibleInputCtrl(false);
 
             // 全てのアイコンをリセット
             ResetIcons(null);

@@ -105,6 +105,20 @@ public class FileTests
     }
 
     [Fact]
+    public void OpenLeavesNoNodeEditedOrSelectedAndTheTitleEmpty()
+    {
+        string path = Ui.Temp("a.PM");
+        using (frmMain f = Opened(path, "pw", "Mail\\,,,\nbank\\card,u,p,r\ngmail,u,p,r\n"))
+        {
+            Assert.Equal(new[] { "Mail", "bank", "gmail" }, Ui.Names(Ui.Tree(f).Nodes));
+            Assert.False(Ui.Node(f, 2).IsEditing);
+            Assert.Null(Ui.Tree(f).SelectedNode);
+            Assert.Equal("", Ui.Field<TextBox>(f, "txtTitle").Text);
+            Assert.False(Ui.Field<TextBox>(f, "txtUserID").Visible);
+        }
+    }
+
+    [Fact]
     public void OpenCancelledAtThePasswordBoxKeepsTheSelectedEntryAndItsState()
     {
         string path = Ui.Temp("a.PM");
