@@ -217,8 +217,11 @@ namespace BRANODEX
                 SelNode.ForeColor = SystemColors.WindowText;
                 SelNode = null;
             }
-            // 選択時に表示した内容を戻す
+            // 選択時に表示した内容と読込で設定した入力値を戻す
             txtTitle.Text = "";
+            txtUserID.Text = "";
+            txtPassword.Text = "";
+            txtRemarks.Text = "";
             SetVisibleInputCtrl(false);
 
             // 全てのアイコンをリセット

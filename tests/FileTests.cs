@@ -115,6 +115,7 @@ public class FileTests
             Assert.Null(Ui.Tree(f).SelectedNode);
             Assert.Equal("", Ui.Field<TextBox>(f, "txtTitle").Text);
             Assert.False(Ui.Field<TextBox>(f, "txtUserID").Visible);
+            Assert.Equal("", Ui.Field<TextBox>(f, "txtPassword").Text);
         }
     }
 
