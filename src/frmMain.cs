@@ -351,6 +351,8 @@ namespace BRANODEX
         /// <returns></returns>
         public bool WriteToFile(string outFile, string password, StringBuilder passDat)
         {
+            //暗号化したデータの出力先ストリーム
+            FileStream outFileStream = null;
             try
             {
                 //RijndaelManagedオブジェクトを作成
@@ -362,8 +364,6 @@ namespace BRANODEX
                 rijndael.Key = key;
                 rijndael.IV = iv;
 
-                //暗号化したデータの出力先ストリーム
-                FileStream outFileStream;
                 //出力ファイルの作成
                 if (File.Exists(outFile))
                 {
@@ -391,6 +391,11 @@ namespace BRANODEX
             }
             catch
             {
+                //書き込めなかったファイルも閉じる 残りを書き出せず例外になっても閉じられる
+                if (outFileStream != null)
+                {
+                    try { outFileStream.Close(); } catch { }
+                }
                 lblMSG.Text = "ファイルの保存に失敗しました。";
                 MsgBox.Show(this
                 , "ファイルの保存に失敗しました。\n保存先のファイルが他のプログラムによってロックされている可能性があります。"
@@ -1079,6 +1084,7 @@ namespace BRANODEX
         /// </summary>
         private void menuExport_Click(object sender, EventArgs e)
         {
+            FileStream outFileStream = null;
             try
             {
                 string path = "";
@@ -1089,7 +1095,6 @@ namespace BRANODEX
                 }
                 path = SFD2.FileName;
 
-                FileStream outFileStream;
                 //出力ファイルの作成
                 if (File.Exists(path))
                 {
@@ -1109,6 +1114,11 @@ namespace BRANODEX
             }
             catch
             {
+                //書き込めなかったファイルも閉じる 残りを書き出せず例外になっても閉じられる
+                if (outFileStream != null)
+                {
+                    try { outFileStream.Close(); } catch { }
+                }
                 lblMSG.Text = "ファイルの保存に失敗しました。";
                 MsgBox.Show(this
                 , "ファイルの保存に失敗しました。\n保存先のファイルが他のプログラムによってロックされている可能性があります。"
@@ -1152,7 +1162,10 @@ namespace BRANODEX
         {
             CloseFlg = true;
             ni.Visible = false;
-            Application.Exit();
+            System.ComponentModel.CancelEventArgs ce = new System.ComponentModel.CancelEventArgs();
+            Application.Exit(ce);
+            //終了をキャンセルした場合は隠れたウィンドウへ戻れるようにアイコンを戻す
+            if (ce.Cancel) ni.Visible = true;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void ExitWithChangesStaysOnCancelAndSavesFirstOnNo()
+    public void ExitWithChangesStaysOnCancelWithTheTrayIconAndSavesFirstOnNo()
     {
         string path = Ui.Temp("a.PM");
         frmMain f = new frmMain();
@@ -36,6 +36,9 @@ public class WindowTests
         Ui.Answer(() => Ui.Key(f, Keys.Alt | Keys.F4), Ui.Press("Cancel"));
         Assert.False(f.IsDisposed);
         Assert.False(File.Exists(path));
+        Ui.Answer(() => Ui.Click(f, "cmsMenuExit"), Ui.Press("Cancel"));
+        Assert.False(f.IsDisposed);
+        Assert.True(Ui.Field<NotifyIcon>(f, "ni").Visible);
 
         Ui.Answer(() => Ui.Key(f, Keys.Alt | Keys.F4), Ui.Press("No"), Ui.Press("No"), Ui.Press("Yes"));
         Assert.True(f.IsDisposed);

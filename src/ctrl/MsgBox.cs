@@ -54,15 +54,20 @@ namespace BRANODEX.ctrl
             IntPtr threadId = WinAPI.GetCurrentThreadId();
             // Hooks only the current thread, and must be set before MessageBox.Show, which creates
             // the box and blocks until it closes.
+            // The delegate is kept alive until the box closes, since native code only holds its
+            // function pointer and a collected delegate would leave the hook calling freed code.
+            WinAPI.HOOKPROC hookProc = new WinAPI.HOOKPROC(HookProc);
             m_hHook = WinAPI.SetWindowsHookEx(5,
-                                              new WinAPI.HOOKPROC(HookProc),
+                                              hookProc,
                                               hInst,
                                               threadId);
-            return MessageBox.Show(m_ownerWindow,
+            DialogResult result = MessageBox.Show(m_ownerWindow,
                                    messageBoxText,
                                    caption,
                                    button, 
                                    icon);
+            GC.KeepAlive(hookProc);
+            return result;
         }
 
         private DialogResult Show(string messageBoxText,
@@ -77,16 +82,19 @@ namespace BRANODEX.ctrl
             hInst = WinAPI.GetWindowLong(m_ownerWindow.Handle,
                                               -6);//GWLP_HINSTANCE
             threadId = WinAPI.GetCurrentThreadId();
+            WinAPI.HOOKPROC hookProc = new WinAPI.HOOKPROC(HookProc);
             m_hHook = WinAPI.SetWindowsHookEx(5,//WH_CBT
-                                              new WinAPI.HOOKPROC(HookProc),
+                                              hookProc,
                                               hInst,
                                               threadId);
-            return MessageBox.Show(m_ownerWindow,
+            DialogResult result = MessageBox.Show(m_ownerWindow,
                                    messageBoxText,
                                    caption,
                                    button,
                                    icon,
                                    btn);
+            GC.KeepAlive(hookProc);
+            return result;
         }
 
         private IntPtr HookProc(int nCode, IntPtr wParam, IntPtr lParam)
