@@ -616,8 +616,7 @@ namespace BRANODEX
 
         private void AddByFullNodeName(string fullNodePath)
         { 
-            string fullNodeName = fullNodePath;
-            string[] nodeNames = fullNodeName.Split('\\');
+            string[] nodeNames = fullNodePath.Split('\\');
             CustomTreeNode getNode = null;
             CustomTreeNode addNode = null;
 
