@@ -747,7 +747,7 @@ namespace BRANODEX
 
         private void treeList_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
-            CustomTreeNode curNode = (CustomTreeNode)treeList.SelectedNode;
+            TreeNode curNode = treeList.SelectedNode;
             if (curNode != null)
             {
                 curNode.BackColor = SystemColors.Window;
@@ -1354,18 +1354,18 @@ namespace BRANODEX
         private void SortTreeNode(TreeNodeCollection nodeList)
         {
             int i, j;
-            CustomTreeNode node;
+            TreeNode node;
             for (i = 0; i < nodeList.Count - 1; i++)
             {
                 for (j = i + 1; j < nodeList.Count; j++)
                 {
                     if (nodeList[i].Text.CompareTo(nodeList[j].Text) > 0)
                     {
-                        node = (CustomTreeNode)nodeList[j];
+                        node = nodeList[j];
                         SetStateUpdt(node);
                         nodeList.Remove(node);
                         nodeList.Insert(i, node);
-                        node = (CustomTreeNode)nodeList[i + 1];
+                        node = nodeList[i + 1];
                         SetStateUpdt(node);
                         nodeList.Remove(node);
                         nodeList.Insert(j, node);
