@@ -194,10 +194,10 @@ namespace BRANODEX
                 subItems = item.Split(',');
                 if (subItems.Length > 1)
                 {
-                    AddByFullNodeName(subItems[0]);
-                    txtUserID.Text = DescStr(subItems[1]);
-                    txtPassword.Text = DescStr(subItems[2]);
-                    txtRemarks.Text = DescStr(subItems[3]);
+                    AddByFullNodeName(subItems[(int)ColIndex.Path]);
+                    txtUserID.Text = DescStr(subItems[(int)ColIndex.UserID]);
+                    txtPassword.Text = DescStr(subItems[(int)ColIndex.Password]);
+                    txtRemarks.Text = DescStr(subItems[(int)ColIndex.Remarks]);
                 }
             }
 
