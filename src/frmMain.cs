@@ -1422,22 +1422,22 @@ namespace BRANODEX
 
             if (e.Effect != DragDropEffects.None)
             {
-                TreeView parentNode = (TreeView)sender;
-                CustomTreeNode moveTargetNode = (CustomTreeNode)parentNode.GetNodeAt(parentNode.PointToClient(new Point(e.X, e.Y) ));
+                TreeView treeView = (TreeView)sender;
+                CustomTreeNode moveTargetNode = (CustomTreeNode)treeView.GetNodeAt(treeView.PointToClient(new Point(e.X, e.Y) ));
                 CustomTreeNode movedNode = (CustomTreeNode)e.Data.GetData(typeof(CustomTreeNode));
                 if (moveTargetNode != null && moveTargetNode != movedNode && !IsChildNode(movedNode,moveTargetNode) && !IsFileNode(moveTargetNode))
                 {
                     DragBar.Visible = false;
                     if (!moveTargetNode.IsSelected)
                     {
-                        parentNode.SelectedNode = moveTargetNode;
+                        treeView.SelectedNode = moveTargetNode;
                     }
                 }
                 else if (moveTargetNode == null)
                 {
-                    DragBar.Location = new Point(10,parentNode.Nodes[parentNode.Nodes.Count-1].Bounds.Bottom);
+                    DragBar.Location = new Point(10,treeView.Nodes[treeView.Nodes.Count-1].Bounds.Bottom);
                     DragBar.Visible = true;
-                    parentNode.SelectedNode = null;
+                    treeView.SelectedNode = null;
                     if (SelNode != null)
                     {
                         SelNode.BackColor = SystemColors.Window;
@@ -1458,9 +1458,9 @@ namespace BRANODEX
             DragBar.Visible = false;
             if (e.Data.GetDataPresent(typeof(CustomTreeNode)))
             {
-                TreeView parentNode = (TreeView)sender;
+                TreeView treeView = (TreeView)sender;
                 CustomTreeNode movedNode = (CustomTreeNode)e.Data.GetData(typeof(CustomTreeNode));
-                CustomTreeNode moveTargetNode = (CustomTreeNode)parentNode.GetNodeAt(parentNode.PointToClient(new Point(e.X, e.Y)));
+                CustomTreeNode moveTargetNode = (CustomTreeNode)treeView.GetNodeAt(treeView.PointToClient(new Point(e.X, e.Y)));
                 if (moveTargetNode != null && moveTargetNode != movedNode && !IsChildNode(movedNode, moveTargetNode)&& !IsFileNode(moveTargetNode))
                 {
                     if (moveTargetNode!= movedNode.Parent)
@@ -1470,18 +1470,18 @@ namespace BRANODEX
                     movedNode.Remove();
                     moveTargetNode.Nodes.Add(movedNode);
                     moveTargetNode.Expand();
-                    parentNode.SelectedNode = movedNode;
+                    treeView.SelectedNode = movedNode;
                     SetStateUpdt(movedNode);
                 }
                 else if (moveTargetNode == null)
                 { 
                     if (moveTargetNode != movedNode.Parent)
                     {
-                        movedNode.Text = GetNewTitle(parentNode.Nodes, movedNode.Text);
+                        movedNode.Text = GetNewTitle(treeView.Nodes, movedNode.Text);
                     }
                     movedNode.Remove();
-                    parentNode.Nodes.Add(movedNode);
-                    parentNode.SelectedNode = movedNode;
+                    treeView.Nodes.Add(movedNode);
+                    treeView.SelectedNode = movedNode;
                     SetStateUpdt(movedNode);
                 }
                 else
